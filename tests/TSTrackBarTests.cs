@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TSControl;
@@ -32,6 +33,83 @@ public class TSTrackBarTests
             form.Controls.Add(bar);
             form.Show();
             Assert.Equal(Black, Ui.TrackPixel(bar, fifth * 2 + fifth / 2));
+        }
+    }
+
+    [Fact]
+    public void ValueFromCodeIsClampedMovesTheNeedleAndPaintsOnlyAPlusOneStep()
+    {
+        using (Form form = new Form())
+        {
+            TSTrackBar bar = Ui.ShowTrackBar(form);
+            bar.CurTrackColor = Color.Red;
+            Control needle = bar.Controls["VerbarPictureBox"];
+            Control knob = bar.Controls["BarPictureBox"];
+
+            // Unit 650 / 9: value k sits at the centre of unit k-1, so 5 at 325 and 6 at 397.
+            bar.Value = 5;
+            Assert.Equal(325, needle.Left);
+            Assert.Equal(321, knob.Left);
+            Assert.Equal(Black, Ui.TrackPixel(bar, 360));
+            bar.Value = 6;
+            Assert.Equal(Red, Ui.TrackPixel(bar, 360));
+            bar.Value = 8;
+            Assert.Equal(Black, Ui.TrackPixel(bar, 410));
+
+            bar.Value = 11;
+            Assert.Equal(10, bar.Value);
+            Assert.Equal(650, needle.Left);
+            bar.Value = -5;
+            Assert.Equal(0, bar.Value);
+            Assert.Equal(0, needle.Left);
+        }
+    }
+
+    [Fact]
+    public void ClickOnTheTrackSetsTheValueUnderItAndReleaseEndsTheScroll()
+    {
+        using (Form form = new Form())
+        {
+            TSTrackBar bar = Ui.ShowTrackBar(form);
+            bar.CurTrackColor = Color.Red;
+            bar.Value = 1;
+            List<string> raised = new List<string>();
+            bar.Scroll += (sender, e) => raised.Add("Scroll " + bar.Value);
+            bar.Scrolled += (sender, e) => raised.Add("Scrolled " + bar.Value);
+            Control track = bar.Controls["TrackPictureBox"];
+            Bitmap knob = (Bitmap)((PictureBox)bar.Controls["BarPictureBox"]).Image;
+
+            // x = 100 lies in unit 1 (72.2 to 144.4), which holds value 2.
+            Ui.Mouse(track, "OnMouseDown", 100, 30);
+            Assert.Equal(new[] { "Scroll 2" }, raised);
+            Assert.Equal(108, bar.Controls["VerbarPictureBox"].Left);
+            Assert.Equal(Red, Ui.TrackPixel(bar, 70));
+            Assert.Equal(Color.Blue.ToArgb(), knob.GetPixel(6, 6).ToArgb());
+
+            Ui.Mouse(track, "OnMouseUp", 100, 30);
+            Assert.Equal(new[] { "Scroll 2", "Scrolled 2" }, raised);
+            Assert.Equal(White, knob.GetPixel(6, 6).ToArgb());
+        }
+    }
+
+    [Fact]
+    public void TrackColoursRepaintTheirOwnPartAndReDrawTrackFillsTheTrack()
+    {
+        using (Form form = new Form())
+        {
+            // Width 654: fifths of 130, band 2 at 173..216, band 3 at 303..346.
+            TSTrackBar bar = Ui.ShowTrackBar(form);
+            bar.TrackColor3 = Color.Red;
+            Assert.Equal(Red, Ui.TrackPixel(bar, 325));
+            Assert.Equal(Black, Ui.TrackPixel(bar, 250));
+            Assert.Equal(White, Ui.TrackPixel(bar, 195));
+
+            bar.TrackDefaultColor = Color.Gray;
+            Assert.Equal(Color.Gray.ToArgb(), Ui.TrackPixel(bar, 250));
+            Assert.Equal(Red, Ui.TrackPixel(bar, 325));
+
+            bar.ReDrawTrack = true;
+            Assert.Equal(Color.Gray.ToArgb(), Ui.TrackPixel(bar, 325));
         }
     }
 

@@ -111,7 +111,6 @@ namespace TSControl
             {
                 trackColor3 = value;
 
-                DrawTrackBitmap(200, 300, trackColor3);
                 int temp = this.Width / 5;
                 DrawTrackBitmap(temp*2 + temp / 3, temp*2 + temp * 2 / 3, trackColor3);
                 this.Invalidate();
@@ -640,9 +639,8 @@ namespace TSControl
 
 
         /// <summary>
-        /// BarUnitWidth is not recomputed here. It holds whatever value was last set by
-        /// GetDrawPosition or a mouse-down handler. The knob is then moved with the same offsets
-        /// DrawBarBitmap uses.
+        /// BarUnitWidth is computed here from the track width, as the mouse-down handlers do. The
+        /// knob is then moved with the same offsets DrawBarBitmap uses.
         /// </summary>
         private void SetBarPosition()
         {
@@ -650,6 +648,7 @@ namespace TSControl
             // 如果轨道的宽度小于最大值  1对1 * ？
             if (TrackPictureBox.Size.Width >= Maximum)
             {
+                BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
                 if (myvalue > 0 && myvalue < Maximum)
                 {
                     BarCurPosition = (int)(BarUnitWidth * (myvalue - 1) + BarUnitWidth / 2);
@@ -732,8 +731,8 @@ namespace TSControl
             {
                 BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
                 // e.X is relative to the track picture box. Example: with a unit of 72.2, a click
-                // at x=100 gives value 1.
-                Value = (int)(e.X / BarUnitWidth);
+                // at x=100 gives value 2.
+                Value = (int)(e.X / BarUnitWidth + 1);
             }
             else
             {
