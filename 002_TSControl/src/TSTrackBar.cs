@@ -44,10 +44,9 @@ namespace TSControl
         }
 
         /// <summary>
-        /// This field is static, so TrackColor1 is shared by every TSTrackBar instance. It is also
-        /// what lets curTrackColor use it as a field initializer.
+        /// Each TSTrackBar has its own TrackColor1.
         /// </summary>
-        private static Color trackColor1 = Color.White;
+        private Color trackColor1 = Color.White;
         /// <summary>
         /// 轨道颜色1的白色
         /// </summary>
@@ -166,7 +165,7 @@ namespace TSControl
         /// 通过拖动滑块、或者使用value增加轨道容量时使用的颜色
         /// 默认值是画笔1的颜色
         /// </summary>
-        private Color curTrackColor = trackColor1;
+        private Color curTrackColor = Color.White;
         [Category("自定义属性")]
         [Description("当前轨道画笔的颜色  从画笔1 - 5 中选择")]
         [Browsable(true)]
@@ -400,7 +399,9 @@ namespace TSControl
             TrackPictureBox.Location = new Point(3, BmHeight * 2 / 4);
             TrackPictureBox.Size = new Size(BmWidth - 4, BmHeight);
 
+            if (myG != null) myG.Dispose();
             myG = TrackPictureBox.CreateGraphics();
+            myG.Dispose();
             trackBm = new Bitmap(BmWidth, BmHeight);
             myG = Graphics.FromImage(trackBm);
             // 定义如何处理图形边缘线，设置为抗锯齿
@@ -426,6 +427,7 @@ namespace TSControl
                 // 轨道上的轨道
                 myG.DrawLine(myPen, i, 0, i, TrackPictureBox.Size.Width);
             }
+            myPen.Dispose();
 
             myG.Save();
             // Re-assigning the same bitmap makes the picture box show the latest drawing.
@@ -482,7 +484,9 @@ namespace TSControl
 
 
 
+            if (myG1 != null) myG1.Dispose();
             myG1 = BarPictureBox.CreateGraphics();
+            myG1.Dispose();
             trackBm1 = new Bitmap(BarWidth, BarHeight);
             myG1 = Graphics.FromImage(trackBm1);
             // 定义如何处理图形边缘线，设置为抗锯齿
@@ -551,7 +555,9 @@ namespace TSControl
             VerbarPictureBox.Location = new Point(VerbarPictureBox.Location.X, this.Size.Height / 9);
             VerbarPictureBox.Size = new Size(VerBarWidth, VerBarHeight);
 
+            if (VerBarG != null) VerBarG.Dispose();
             VerBarG = VerbarPictureBox.CreateGraphics();
+            VerBarG.Dispose();
             VerBarBm = new Bitmap(VerbarPictureBox.Width, VerbarPictureBox.Height);
             VerBarG = Graphics.FromImage(VerBarBm);
             // 定义如何处理图形边缘线，设置为抗锯齿
@@ -565,6 +571,7 @@ namespace TSControl
             {
                 VerBarG.DrawLine(VerBarPen, i, VerbarPictureBox.Width / 2, i, VerBarHeight);
             }
+            VerBarPen.Dispose();
             VerBarG.Save();
             VerbarPictureBox.Image = VerBarBm;
         }
@@ -688,6 +695,7 @@ namespace TSControl
             {
                 VerBarG.DrawLine(VerBarPen, i, VerbarPictureBox.Width / 2, i, VerBarHeight);
             }
+            VerBarPen.Dispose();
             VerBarG.Save();
             VerbarPictureBox.Image = VerBarBm;
 
@@ -707,6 +715,7 @@ namespace TSControl
             {
                 VerBarG.DrawLine(VerBarPen, i, VerbarPictureBox.Width / 2, i, VerBarHeight);
             }
+            VerBarPen.Dispose();
             VerBarG.Save();
             VerbarPictureBox.Image = VerBarBm;
 
