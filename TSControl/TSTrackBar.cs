@@ -484,22 +484,22 @@ namespace TSControl
 
 
 
-            if (myG1 != null) myG1.Dispose();
-            myG1 = BarPictureBox.CreateGraphics();
-            myG1.Dispose();
-            trackBm1 = new Bitmap(BarWidth, BarHeight);
-            myG1 = Graphics.FromImage(trackBm1);
+            if (BarG != null) BarG.Dispose();
+            BarG = BarPictureBox.CreateGraphics();
+            BarG.Dispose();
+            BarBm = new Bitmap(BarWidth, BarHeight);
+            BarG = Graphics.FromImage(BarBm);
             // 定义如何处理图形边缘线，设置为抗锯齿
-            myG1.SmoothingMode = SmoothingMode.AntiAlias;
+            BarG.SmoothingMode = SmoothingMode.AntiAlias;
 
             var brush = new SolidBrush(barColor);
 
             // The width and height are one less than the bitmap, so the circle's right and bottom
             // edges stay inside it.
-            myG1.FillEllipse(brush, 0, 0, BarWidth-1, BarHeight-1);
+            BarG.FillEllipse(brush, 0, 0, BarWidth-1, BarHeight-1);
 
-            myG1.Save();
-            BarPictureBox.Image = trackBm1;
+            BarG.Save();
+            BarPictureBox.Image = BarBm;
 
         }
 
@@ -583,8 +583,8 @@ namespace TSControl
         private Bitmap trackBm;
         private Pen myPen;
 
-        private Graphics myG1;
-        private Bitmap trackBm1;
+        private Graphics BarG;
+        private Bitmap BarBm;
         private Pen VerBarPen;
 
         private Graphics VerBarG;
@@ -699,10 +699,10 @@ namespace TSControl
             VerBarG.Save();
             VerbarPictureBox.Image = VerBarBm;
 
-            myG1.FillEllipse(brush, 0, 0, BarWidth - 1, BarHeight - 1);
+            BarG.FillEllipse(brush, 0, 0, BarWidth - 1, BarHeight - 1);
 
-            myG1.Save();
-            BarPictureBox.Image = trackBm1;
+            BarG.Save();
+            BarPictureBox.Image = BarBm;
         }
 
         private void MouseUpBarColor()
@@ -719,10 +719,10 @@ namespace TSControl
             VerBarG.Save();
             VerbarPictureBox.Image = VerBarBm;
 
-            myG1.FillEllipse(brush, 0, 0, BarWidth - 1, BarHeight - 1);
+            BarG.FillEllipse(brush, 0, 0, BarWidth - 1, BarHeight - 1);
 
-            myG1.Save();
-            BarPictureBox.Image = trackBm1;
+            BarG.Save();
+            BarPictureBox.Image = BarBm;
         }
         /// <summary>
         /// 控件的鼠标Down 事件
