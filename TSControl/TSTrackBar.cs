@@ -64,9 +64,9 @@ namespace TSControl
                 trackColor1 = value;
                 // Repaints only this colour's band over the current bitmap. The band bounds follow
                 // the same fifths arithmetic as SetDefaultBitmap.
-                int temp = this.Width/5;
+                int eachColorWidth = this.Width/5;
                 
-                DrawTrackBitmap(temp/3, temp*2/3, trackColor1);
+                DrawTrackBitmap(eachColorWidth/3, eachColorWidth*2/3, trackColor1);
                 this.Invalidate();
             }
         }
@@ -87,8 +87,8 @@ namespace TSControl
             set
             {
                 trackColor2 = value;
-                int temp = this.Width / 5;
-                DrawTrackBitmap(temp + temp / 3, temp + temp * 2 / 3, trackColor2);
+                int eachColorWidth = this.Width / 5;
+                DrawTrackBitmap(eachColorWidth + eachColorWidth / 3, eachColorWidth + eachColorWidth * 2 / 3, trackColor2);
                 this.Invalidate();
             }
         }
@@ -110,8 +110,8 @@ namespace TSControl
             {
                 trackColor3 = value;
 
-                int temp = this.Width / 5;
-                DrawTrackBitmap(temp*2 + temp / 3, temp*2 + temp * 2 / 3, trackColor3);
+                int eachColorWidth = this.Width / 5;
+                DrawTrackBitmap(eachColorWidth*2 + eachColorWidth / 3, eachColorWidth*2 + eachColorWidth * 2 / 3, trackColor3);
                 this.Invalidate();
             }
         }
@@ -132,8 +132,8 @@ namespace TSControl
             set
             {
                 trackColor4 = value;
-                int temp = this.Width / 5;
-                DrawTrackBitmap(temp*3 + temp / 3, temp*3 + temp * 2 / 3, trackColor4);
+                int eachColorWidth = this.Width / 5;
+                DrawTrackBitmap(eachColorWidth*3 + eachColorWidth / 3, eachColorWidth*3 + eachColorWidth * 2 / 3, trackColor4);
                 this.Invalidate();
             }
         }
@@ -154,8 +154,8 @@ namespace TSControl
             set
             {
                 trackColor5 = value;
-                int temp = this.Width / 5;
-                DrawTrackBitmap(temp*4 + temp / 3, temp*4 + temp * 2 / 3, trackColor5);
+                int eachColorWidth = this.Width / 5;
+                DrawTrackBitmap(eachColorWidth*4 + eachColorWidth / 3, eachColorWidth*4 + eachColorWidth * 2 / 3, trackColor5);
                 this.Invalidate();
             }
         }
