@@ -625,7 +625,7 @@ namespace TSControl
 
                 if (inputValue > 0 && inputValue < Maximum)
                 {
-                    BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
+                    BarUnitWidth = (float)TrackPictureBox.Size.Width / (Maximum - 1);
                     returnPos = (int)(BarUnitWidth * (inputValue - 1) + BarUnitWidth / 2);
                 }
                 else
@@ -637,7 +637,7 @@ namespace TSControl
             else
             {
                 // 1 -> 1 * ?  2-> 2*？
-                returnPos = (int)(((float)TrackPictureBox.Size.Width) * (float)inputValue / Maximum + BarUnitWidth / 2);
+                returnPos = (int)((float)TrackPictureBox.Size.Width * inputValue / Maximum + BarUnitWidth / 2);
 
             }
 
@@ -655,7 +655,7 @@ namespace TSControl
             // 如果轨道的宽度小于最大值  1对1 * ？
             if (TrackPictureBox.Size.Width >= Maximum)
             {
-                BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
+                BarUnitWidth = (float)TrackPictureBox.Size.Width / (Maximum - 1);
                 if (myvalue > 0 && myvalue < Maximum)
                 {
                     BarCurPosition = (int)(BarUnitWidth * (myvalue - 1) + BarUnitWidth / 2);
@@ -670,7 +670,7 @@ namespace TSControl
             else
             {
                 // 1 -> 1 * ?  2-> 2*？
-                BarCurPosition = (int)(((float)TrackPictureBox.Size.Width) * (float)myvalue / Maximum + BarUnitWidth/2);
+                BarCurPosition = (int)((float)TrackPictureBox.Size.Width * myvalue / Maximum + BarUnitWidth/2);
                     
             }
 
@@ -738,14 +738,14 @@ namespace TSControl
         {
             if (TrackPictureBox.Size.Width >= Maximum)
             {
-                BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
+                BarUnitWidth = (float)TrackPictureBox.Size.Width / (Maximum - 1);
                 // e.X is relative to the track picture box. Example: with a unit of 72.2, a click
                 // at x=100 gives value 2.
                 Value = (int)(e.X / BarUnitWidth + 1);
             }
             else
             {
-                BarUnitPixel = ((float)Maximum) / ((float)TrackPictureBox.Size.Width);
+                BarUnitPixel = (float)Maximum / TrackPictureBox.Size.Width;
                 Value = (int)(e.X * BarUnitPixel) ;
             }
             valueFloat = Value;
@@ -773,7 +773,7 @@ namespace TSControl
 
 
             // Computed here so the timer has a unit width for the drag that follows.
-            BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
+            BarUnitWidth = (float)TrackPictureBox.Size.Width / (Maximum - 1);
 
             MouseInBarPistation = this.PointToClient(MousePosition).X - VerbarPictureBox.Location.X;
             valueFloat = Value;
@@ -793,7 +793,7 @@ namespace TSControl
 
         private void BarPictureBox_MouseDown(object sender, MouseEventArgs e)
         {
-            BarUnitWidth = ((float)TrackPictureBox.Size.Width) / (float)(Maximum - 1);
+            BarUnitWidth = (float)TrackPictureBox.Size.Width / (Maximum - 1);
             MouseDownBarColor();
             BarMouseDownFlag = true;
             AllowDrawTrack = false;
@@ -841,7 +841,7 @@ namespace TSControl
                     }
                     else
                     {
-                        BarUnitPixel = ((float)Maximum / (float)TrackPictureBox.Size.Width);
+                        BarUnitPixel = (float)Maximum / TrackPictureBox.Size.Width;
                         Value = (int)((this.PointToClient(MousePosition).X - TrackPictureBox.Location.X) * BarUnitPixel);
 
                     }
